@@ -1,0 +1,21 @@
+using UnityEngine;
+namespace Globals.Interface
+{
+	using UnityEngine.SceneManagement;
+
+	/// <summary>
+	/// Values start at 1, so default(GameState) is 0 and matches no named state.
+	/// </summary>
+	public enum GameState
+	{
+		MENU = 1,
+		GAME_PLAY = 2,
+		LEVEL_COMPLETE = 3,
+		LEVEL_FAIL = 4,
+		SETTINGS = 5,
+		STORE_PAGE = 6,
+		LEVEL_SELECTION = 7,
+		OTHERS = 8,
+
+	}
+}

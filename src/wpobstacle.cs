@@ -1,0 +1,171 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// This moves the object along the waypoints at a set speed and keeps it facing a target.
+/// </summary>
+public class wpobstacle : MonoBehaviour
+{
+    public Transform[] waypoints;
+    public float waypointRadius = 1f; 
+    public float speed = 2; 
+	
+    public bool loop; 
+	
+	Vector3 currentHeading; 
+    Vector3 targetHeading; 
+	
+	
+	public int targetwaypoint; 
+	
+	
+    Transform _transform;
+	public bool isstart;
+	public GameObject targettolook;
+	public static wpobstacle mee;
+	public int count;
+	
+	public string tagNamee=string.Empty;
+	
+	GameObject lookat;
+	
+	public int waittime;
+	
+    void Start()
+    {
+		mee=this;
+        _transform = transform;
+        targetwaypoint = 0;
+		
+		isstart=true;
+		
+		
+		count=0;
+    }
+
+    void PartA()
+    {
+		
+		// Movement happens only while isstart is true. Start sets it, and the wait coroutine sets
+		// it again after waittime seconds.
+		if(isstart)
+		{
+			//check if we are close enough to the current waypoint to move on
+        if (Vector3.Distance(_transform.position, waypoints[targetwaypoint].position) <= waypointRadius)
+        {
+            //move on to the next waypoint
+            targetwaypoint++;
+
+            //if we have finished the path, loop back to the start, or stop
+            if (targetwaypoint >= waypoints.Length)
+            {
+					
+                targetwaypoint = 0;
+                if (!loop)
+                {
+					
+                    enabled = false;
+					if(this.name=="HELICOPTER")
+					{
+						this.gameObject.SetActive(false);	
+					}
+                }
+            }
+        }
+		
+        //move towards the current waypoint
+        _transform.position = Vector3.MoveTowards(_transform.position, waypoints[targetwaypoint].position, Time.deltaTime * speed);
+    }
+		
+	}
+	void PartB()
+	{
+
+		// An explicit targettolook takes priority. Otherwise the object faces the tagged object,
+		// and if there is none it falls back to the current thief.
+		if(targettolook==null)
+		{
+			PartC();
+		}
+		else
+		{
+			PartD();
+		}
+		
+	}
+	void PartC()
+	{
+		// Looking up the tag twice costs two scene searches each physics step.
+		if(GameObject.FindGameObjectWithTag(tagNamee)!=null)
+		  {
+			PartE();
+		  }
+		  else
+		  {
+			 PartF();
+		  }
+	}
+	void PartD() 
+	{
+		transform.LookAt(targettolook.gameObject.transform);
+	}
+	void PartE()
+	{
+		transform.LookAt(GameObject.FindGameObjectWithTag(tagNamee).transform);
+	}
+	
+	/// <summary>
+	/// The thief found here becomes targettolook, so from the next step PartD is used.
+	/// </summary>
+	void PartF()
+	{
+		targettolook=AllPaths.mee.Thiefs_go[AllPaths.rrc];
+	}
+	
+	
+    /// <summary>
+    /// Both movement and facing stop while camfollow.InHelp is true.
+    /// </summary>
+    void FixedUpdate()
+    {
+		
+  		if(!camfollow.InHelp)
+		{
+			PartA();
+			PartB();
+		}
+    }
+	
+	
+ 
+    /// <summary>
+    /// In the editor this draws each waypoint's radius and the path between them.
+    /// </summary>
+    public void OnDrawGizmos()
+    {
+        if (waypoints == null)
+            return;
+
+        for (int i = 0; i < waypoints.Length; i++)
+        {
+            Gizmos.color = new Color(0.9f, 0, 0, 0.3f);
+            Gizmos.DrawSphere(waypoints[i].position, waypointRadius);
+ 
+            Gizmos.color = Color.red;
+            Vector3 currentWaypoint = waypoints[i].position;
+            if (i > 0)
+            {
+                Vector3 prevWaypoint = waypoints[i - 1].position;
+                Gizmos.DrawLine(prevWaypoint, currentWaypoint);
+            }
+        }
+    }
+	
+	
+	
+	IEnumerator wait()
+	{
+		yield return new WaitForSeconds(waittime);
+		isstart=true;
+	}
+}

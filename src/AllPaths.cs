@@ -59,8 +59,8 @@ public class AllPaths : MonoBehaviour {
 		soundHolder2.GetComponent<AudioSource>().Play();
 		soundHolder2.GetComponent<AudioSource>().volume=0.8f;
 		
-		calling_gui =GUIItils.FindAndFit("calling_gui");
-		skip_gui =GUIItils.FindAndFit("skip_gui");
+		calling_gui =GUIUtils.FindAndFit("calling_gui");
+		skip_gui =GUIUtils.FindAndFit("skip_gui");
 		
 		ShowTheif=false;
 		CamTargettoTheif=false;

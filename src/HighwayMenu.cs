@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using Globals.Interface;
 
 /// <summary>
 /// Menu that shows one police car at a time, buys cars with saved coins and loads the chase. Car
@@ -516,6 +517,7 @@ public class HighwayMenu : MonoBehaviour
     private IEnumerator startgame()
     {
         yield return new WaitForSeconds(0.5F);
+        Loading.loadNow = false;
         Loading.levelName = "MainGame";
         Application.LoadLevel("loading");
 

@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using Globals.Interface;
 
 public class TryagainGui_page : MonoBehaviour {
   public GUITexture moregamesGui;
@@ -34,17 +35,17 @@ public class TryagainGui_page : MonoBehaviour {
     this.runonce = true;
     fromfail = true;
 
-    this.share_gui = GUIItils.FindAndFit("share_gui");
+    this.share_gui = GUIUtils.FindAndFit("share_gui");
 
     showupgradefromtry = false;
     this.Playareacontrols = GameObject.Find("NewPlayareabtns");
     this.Invoke("delaySubmitScore", 0.5f);
 
-    this.Criminlescaped_guii = GUIItils.FindAndFit("Criminlescaped_guii");
-    this.chaseagain_gui = GUIItils.FindAndFit("chaseagain_gui");
-    this.Scorebox2_gui = GUIItils.FindAndFit("Scorebox2_gui");
-    this.home_gui = GUIItils.FindAndFit("home_gui");
-    this.more_gui = GUIItils.FindAndFit("more_gui");
+    this.Criminlescaped_guii = GUIUtils.FindAndFit("Criminlescaped_guii");
+    this.chaseagain_gui = GUIUtils.FindAndFit("chaseagain_gui");
+    this.Scorebox2_gui = GUIUtils.FindAndFit("Scorebox2_gui");
+    this.home_gui = GUIUtils.FindAndFit("home_gui");
+    this.more_gui = GUIUtils.FindAndFit("more_gui");
 
     this.LevelScore.fontSize = Screen.width / 25;
     this.LevelScore.pixelOffset = new Vector2(

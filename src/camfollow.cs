@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Xml.Serialization;
 using System;
+using Globals.Interface;
 
 public class camfollow : MonoBehaviour
 {
@@ -105,18 +106,18 @@ public class camfollow : MonoBehaviour
         iTween.FadeTo(BlackBG.gameObject, iTween.Hash("alpha", 0, "time", 0.5, "delay", 0.5f, "onComplete", "RequestToDisable", "onCompleteTarget", gameObject));
 
         HighwayMenu.runnRotation = true;
-        Booster_Bar = GUIItils.FindAndFit("booster_bar");
+        Booster_Bar = GUIUtils.FindAndFit("booster_bar");
         // The full bar height is kept in BoosterWidth before the bar is collapsed to zero height,
         // so it can be grown back later.
         BoosterWidth = Booster_Bar.pixelInset.height;
         Booster_Bar.pixelInset = new Rect(Booster_Bar.pixelInset.x, Booster_Bar.pixelInset.y, Booster_Bar.pixelInset.width, 0);
         GetComponent<AudioSource>().Play();
-        HelpGui = GUIItils.FindAndFit("help");
-        HelpGui2 = GUIItils.FindAndFit("help2");
-        HelpGui3 = GUIItils.FindAndFit("help3");
-        HelpGui4 = GUIItils.FindAndFit("help4");
+        HelpGui = GUIUtils.FindAndFit("help");
+        HelpGui2 = GUIUtils.FindAndFit("help2");
+        HelpGui3 = GUIUtils.FindAndFit("help3");
+        HelpGui4 = GUIUtils.FindAndFit("help4");
 
-        BoosterGui = GUIItils.FindAndFit("booster");
+        BoosterGui = GUIUtils.FindAndFit("booster");
         BoosterGui.enabled = false;
         GetComponent<AudioSource>().volume = 0;
 
@@ -185,7 +186,7 @@ public class camfollow : MonoBehaviour
         PauseBgg = GameObject.Find("pausebg").guiTexture;
         PauseBgg.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 
-        pause_Sound = GUIItils.FindAndFit("options_Sound");
+        pause_Sound = GUIUtils.FindAndFit("options_Sound");
 
         PauseMoregames = GUIUtils.FindAndFit("pause moregames");
         PauseTryagain = GUIUtils.FindAndFit("pausehome");
@@ -197,17 +198,17 @@ public class camfollow : MonoBehaviour
 		
 		
 		
-		 wanted_gui = GUIItils.FindAndFit("wanted_gui");
-        chase_gui = GUIItils.FindAndFit("chase_gui");
-        arrested_gui = GUIItils.FindAndFit("arrested_gui");
-        Win_Share_gui = GUIItils.FindAndFit("Win_Share_gui");
-        Win_moreGames_gui = GUIItils.FindAndFit("Win_moreGames_gui");
-        Scorebox_gui = GUIItils.FindAndFit("Scorebox_gui");
-        medal_gui = GUIItils.FindAndFit("medal_gui");
-        cash_gui = GUIItils.FindAndFit("cash_gui");
-        cash_gui2 = GUIItils.FindAndFit("cash_gui2");
-        cash_gui3 = GUIItils.FindAndFit("cash_gui3");
-        cash_gui4 = GUIItils.FindAndFit("cash_gui4");
+		 wanted_gui = GUIUtils.FindAndFit("wanted_gui");
+        chase_gui = GUIUtils.FindAndFit("chase_gui");
+        arrested_gui = GUIUtils.FindAndFit("arrested_gui");
+        Win_Share_gui = GUIUtils.FindAndFit("Win_Share_gui");
+        Win_moreGames_gui = GUIUtils.FindAndFit("Win_moreGames_gui");
+        Scorebox_gui = GUIUtils.FindAndFit("Scorebox_gui");
+        medal_gui = GUIUtils.FindAndFit("medal_gui");
+        cash_gui = GUIUtils.FindAndFit("cash_gui");
+        cash_gui2 = GUIUtils.FindAndFit("cash_gui2");
+        cash_gui3 = GUIUtils.FindAndFit("cash_gui3");
+        cash_gui4 = GUIUtils.FindAndFit("cash_gui4");
         // Font sizes scale with screen width. At 1280 pixels wide the reward box is 40, the totals
         // are 32 and the agent text is 28.
         RewardTextBox.fontSize = Screen.width / 32;

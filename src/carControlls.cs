@@ -138,6 +138,14 @@ public class carControlls : MonoBehaviour
 			{
 				fooObja.gameObject.transform.position = new Vector3(fooObja.gameObject.transform.position.x,fooObja.gameObject.transform.position.y - 30,fooObja.gameObject.transform.position.z);
 			}
+			// The booster that boosterdisable ends: faster, through traffic (layers 8/9), its GUI shown.
+			BoosterIs = true;
+			boostSpeed = 80;
+			Physics.IgnoreLayerCollision (8, 9, true);
+			boostereffect.SetActive (true);
+			camfollow.mee.aireffect.SetActive (true);
+			camfollow.BoosterGui.enabled = true;
+			StartCoroutine("boosterdisable");
 		}
 		if(obj.gameObject.tag=="Timerr")
 		{
@@ -438,6 +446,12 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 		}
 		void AccelorometerControls(){
 			tiltAngleZ = Input.acceleration.x;
+				// The steering wheel and the arrow buttons steer through the same tilt: a full wheel
+				// turn or an arrow is a tilt of 0.2.
+				if (OptionGui_page.controlNum == 1)
+						tiltAngleZ = -steerworking.mee.GetAngle() / 300;
+				else if (OptionGui_page.controlNum == 2)
+						tiltAngleZ = multitouch.mee.right_move ? 0.2f : (multitouch.mee.left_move ? -0.2f : 0);
 				// Input.acceleration is measured in g, so readings past ±5.2 are rare. Between
 				// ±0.4 and that limit, the camera roll is left unchanged.
 				if (tiltAngleZ > 5.4 || tiltAngleZ < -5.2)
@@ -595,7 +609,7 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 			AllPaths.mee.oboxx.text =LevelDistance+"kms";
 				if (Application.platform == RuntimePlatform.Android)
 				{
-						if (OptionGui_page.controlNum ==  0 && !camfollow.gameInintro)
+						if (!camfollow.gameInintro)
 						{
 								AccelorometerControls();
 						}

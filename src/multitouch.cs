@@ -45,7 +45,7 @@ public class multitouch : MonoBehaviour
 		}
 		if (Gbrake.GetScreenRect().Contains(position))
 		{
-			
+			deAccelG=true;
 		}
 		// The arrow buttons count only while the arrow_control object is active, which Start sets
 		// from OptionGui_page.controlNum.
@@ -90,7 +90,7 @@ public class multitouch : MonoBehaviour
 			LXpos=Screen.width/1.4f;
 			RXpos=Screen.width/1.15f;
 		}
-		GDrivee2 = GUIItils.FindAndFit("boosterrr");
+		GDrivee2 = GUIUtils.FindAndFit("boosterrr");
 		
 		
 		
@@ -144,8 +144,10 @@ public class multitouch : MonoBehaviour
 		}
 		if (Input.GetKey(KeyCode.DownArrow))
 		{
-			
+			deAccelG=true;
 		}
+		// Braking holds off the accelerator; letting go drives on.
+		accelG=!deAccelG;
 		
 		
 		

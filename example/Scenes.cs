@@ -109,7 +109,7 @@ public static class Scenes
 		Tex("TEX_MenuBG", 0, 0, 1280, 720, menu.MenuPage);
 		Tex("TEX_Title", 0.25f, 0.6f, 640, 200, menu.MenuPage);
 		Tex("BTN_Play", 0.4f, 0.15f, 256, 96, menu.MenuPage);
-		Tex("BTN_MoreGame", 0.75f, 0.05f, 192, 64, menu.MenuPage);
+		Tex("BTN_MoreGame", 0.03f, 0.05f, 192, 64, menu.MenuPage);
 		Tex("UpgradeTitle", 0.35f, 0.85f, 384, 80);
 		Tex("availablemoney_gui", 0.02f, 0.86f, 256, 64);
 		menu.AvailableMoney_txt = Label("AvailableMoney_txt", 0.05f, 0.93f);
@@ -251,6 +251,22 @@ public static class Scenes
 		steerworking wheel = Go("steerwheel").AddComponent<steerworking>();
 		Placeholders(wheel);
 
+		// Scenery, made before the camera, so that the camera's intro path is the wpobstacle that
+		// camfollow resets at the first briefing.
+		wpobstacle heli = Go("HELICOPTER", null, 30, 20, 10).AddComponent<wpobstacle>();
+		heli.waypoints = Points("HeliPath", new Vector3(60, 20, 10), new Vector3(300, 20, 10));
+		heli.speed = 20;
+		heli.tagNamee = "Player";
+		arjwayCheck sign = Go("arjway", null, 50, 0, 12).AddComponent<arjwayCheck>();
+		sign.waypoints = Points("ArjwayPath", new Vector3(50, 0, 12), new Vector3(50, 0, -12));
+		sign.loop = true;
+		wpobstacle_arrow arrow = Go("ArrowSign", null, 80, 6, 0).AddComponent<wpobstacle_arrow>();
+		arrow.waypoints = Points("ArrowPath", new Vector3(80, 6, 0), new Vector3(80, 12, 0));
+		arrow.loop = true;
+		GameObject panel = Go("ArrowPanel", null, 120, 5, 8);
+		panel.AddComponent<MeshRenderer>().materials = new[] { new Material() };
+		panel.AddComponent<ArrowPanelAnimation>();
+
 		GameObject cam = MainCamera(-12, 4, 0);
 		cam.AddComponent<AudioSource>();
 		AllPaths paths = cam.AddComponent<AllPaths>();
@@ -341,7 +357,10 @@ public static class Scenes
 		for (int i = 0; i < 3; i++)
 			paths.AllPaths_go[i] = RoadPiece(i + 1, 200 * i, pickups[i], out paths.PathTriggers_go[i]);
 
-		// Five thieves with their sensors, health bars and boosters, and the capture scenes.
+		// Five thieves with their sensors and boosters, the capture scenes, and the thief's health bar.
+		GameObject thiefHealth = Go("Health1", null, 0, 8, 0);
+		thiefHealth.tag = "Health1";
+		thiefHealth.transform.localScale = new Vector3(1, 1, 0.01977046f);
 		paths.Thiefs_go = new GameObject[5];
 		paths.theifbooster_go = new GameObject[5];
 		paths.policentheif_go = new GameObject[5];
@@ -357,9 +376,6 @@ public static class Scenes
 			Sensor("frontCheck2", thief, 3.5f, 0, 1.5f, 1.5f);
 			Sensor("rightCheck", thief, 0, -3, 6, 2);
 			Sensor("leftCheck", thief, 0, 3, 6, 2);
-			GameObject health = Go("Health1", thief, 0, 2, 0);
-			health.tag = "Health1";
-			health.transform.localScale = new Vector3(1, 1, 0.01977046f);
 			paths.theifbooster_go[i] = Go("theifbooster", thief);
 			paths.theifbooster_go[i].SetActive(false);
 			thief.SetActive(false);
@@ -387,20 +403,6 @@ public static class Scenes
 			traffic.EnemyCars_go[i] = car;
 		}
 
-		// Scenery.
-		wpobstacle heli = Go("HELICOPTER", null, 30, 20, 10).AddComponent<wpobstacle>();
-		heli.waypoints = Points("HeliPath", new Vector3(60, 20, 10), new Vector3(300, 20, 10));
-		heli.speed = 20;
-		heli.tagNamee = "Player";
-		arjwayCheck sign = Go("arjway", null, 50, 0, 12).AddComponent<arjwayCheck>();
-		sign.waypoints = Points("ArjwayPath", new Vector3(50, 0, 12), new Vector3(50, 0, -12));
-		sign.loop = true;
-		wpobstacle_arrow arrow = Go("ArrowSign", null, 80, 6, 0).AddComponent<wpobstacle_arrow>();
-		arrow.waypoints = Points("ArrowPath", new Vector3(80, 6, 0), new Vector3(80, 8, 0));
-		arrow.loop = true;
-		GameObject panel = Go("ArrowPanel", null, 120, 5, 8);
-		panel.AddComponent<MeshRenderer>().materials = new[] { new Material() };
-		panel.AddComponent<ArrowPanelAnimation>();
 	}
 
 	static void Sensor(string name, GameObject thief, float x, float z, float length, float width)

@@ -151,6 +151,7 @@ public class EnemyAi : MonoBehaviour
 					else
 					{
 						trigCheck.Thiefmoveleft = true;
+						trigCheck.Thiefmoveright = false;
 
 					}
 

@@ -149,37 +149,25 @@ namespace UnityEngine
 			}
 		}
 
+		// The searches go over Engine.Objects (live objects) and take active ones only.
 		public static GameObject Find(string name)
 		{
-			List<GameObject> all = Engine.objects;
-			for (int i = 0; i < all.Count; i++)
-			{
-				GameObject go = all[i];
-				if (!go.destroyed && go.name == name && go.activeInHierarchy) return go;
-			}
+			foreach (GameObject go in Engine.Objects)
+				if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			List<GameObject> all = Engine.objects;
-			for (int i = 0; i < all.Count; i++)
-			{
-				GameObject go = all[i];
-				if (!go.destroyed && go.tag == tag && go.activeInHierarchy) return go;
-			}
-			return null;
+			GameObject[] found = FindGameObjectsWithTag(tag);
+			return found.Length > 0 ? found[0] : null;
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> found = new List<GameObject>();
-			List<GameObject> all = Engine.objects;
-			for (int i = 0; i < all.Count; i++)
-			{
-				GameObject go = all[i];
-				if (!go.destroyed && go.tag == tag && go.activeInHierarchy) found.Add(go);
-			}
+			foreach (GameObject go in Engine.Objects)
+				if (go.tag == tag && go.activeInHierarchy) found.Add(go);
 			return found.ToArray();
 		}
 	}

@@ -70,10 +70,13 @@ public static class Commands
 		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
 		GameObject go = null;
-		if ((w[0] == "click" && w.Length == 2) || w[0] == "hold" || (w[0] == "show" && w.Length == 2))
+		bool pixel = w[0] == "click" && w.Length == 3 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out _)
+			&& float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out _);
+		if ((w[0] == "click" && !pixel) || w[0] == "hold" || (w[0] == "show" && w.Length > 1))
 		{
-			go = Find(w[1]);
-			if (go == null) { Engine.Output("no object " + w[1]); return; }
+			string name = string.Join(" ", w, 1, w.Length - (w[0] == "hold" ? 2 : 1));
+			go = Find(name);
+			if (go == null) { Engine.Output("no object " + name); return; }
 		}
 		switch (w[0])
 		{
@@ -89,7 +92,7 @@ public static class Commands
 				break;
 			case "hold":
 				Input.SetMouse(ScreenPoint(go), true);
-				Play(Num(w[2]));
+				Play(Num(w[w.Length - 1]));
 				Input.SetMouse(ScreenPoint(go), false);
 				break;
 			case "key":

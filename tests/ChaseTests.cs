@@ -248,7 +248,10 @@ public class ChaseTests
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(run.Obj("PauseHolder").activeSelf);
 		float x = Pos(run).x;
-		run.Do("wait 1", "click options_Sound");
+		run.Do("wait 1", "click pause moregames", "show Main Camera", "click no such thing", "click options_Sound");
+		Assert.Contains("ads: ShowMoreGames", run.Out);
+		Assert.Contains("Main Camera: active True", run.Out);
+		Assert.Contains("no object no such thing", run.Out);
 		Assert.Equal(x, Pos(run).x);
 		Assert.True(mute.mute1);
 		Assert.Equal(0, AudioListener.volume);

@@ -87,31 +87,15 @@ namespace UnityEngine
 			timeNow += dt;
 
 			RunStarts();
-			int n;
 			if (Time.timeScale > 0f)
 			{
-				n = scripts.Count;
-				for (int i = 0; i < n; i++)
-				{
-					MonoBehaviour mb = scripts[i];
-					if (mb.fixedUpdate != null && Due(mb)) Run(mb.fixedUpdate);
-				}
+				RunEach(mb => mb.fixedUpdate);
 				Physics.Step(0.02f);
 			}
-			n = scripts.Count;
-			for (int i = 0; i < n; i++)
-			{
-				MonoBehaviour mb = scripts[i];
-				if (mb.update != null && Due(mb)) Run(mb.update);
-			}
+			RunEach(mb => mb.update);
 			StepCoroutines();
 			StepInvokes();
-			n = scripts.Count;
-			for (int i = 0; i < n; i++)
-			{
-				MonoBehaviour mb = scripts[i];
-				if (mb.onGUI != null && Due(mb)) Run(mb.onGUI);
-			}
+			RunEach(mb => mb.onGUI);
 
 			if (destroyQueue.Count > 0) DestroyQueued();
 			if (pendingLoad != null)
@@ -121,6 +105,18 @@ namespace UnityEngine
 				LoadScene(next);
 			}
 			Input.EndFrame();
+		}
+
+		// One per-frame message to each due script; scripts added meanwhile wait for the next frame.
+		static void RunEach(Func<MonoBehaviour, Action> message)
+		{
+			int n = scripts.Count;
+			for (int i = 0; i < n; i++)
+			{
+				MonoBehaviour mb = scripts[i];
+				Action a = message(mb);
+				if (a != null && Due(mb)) Run(a);
+			}
 		}
 
 		static bool Due(MonoBehaviour mb) { return mb.started && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy; }

@@ -11,16 +11,6 @@ public class ChaseTests
 	static float Bar { get { return camfollow.mee.Booster_Bar.pixelInset.height; } }
 	static void SetBar(float h) { camfollow.mee.Booster_Bar.pixelInset = new Rect(0, 0, 32, h); }
 
-	// The chase without the traffic's own cars, after the thief camera's last hand-back (t 7.6).
-	static GameRun Quiet()
-	{
-		GameRun run = GameRun.Chase().Do("wait 1.1");
-		enemycars.mee.enabled = false;
-		foreach (GameObject c in enemycars.mee.EnemyCars_go) c.SetActive(false);
-		foreach (string p in new[] { "Coinss", "Boosterr", "Timerr" }) run.Obj(p).SetActive(false);
-		return run;
-	}
-
 	// Traffic car n at the police car + dx, dz; with rel, it keeps x speed rel below the police car.
 	static GameObject Put(GameRun r, int n, float dx, float dz, float rel = -1)
 	{
@@ -52,7 +42,7 @@ public class ChaseTests
 
 	static GameRun Crashed()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		Ahead(run, "Coinss");
 		run.Do("wait 0.5");
 		HighwayMenu.HighWayTotalCoins = 500;
@@ -119,7 +109,7 @@ public class ChaseTests
 	[Fact]
 	public void Driving()
 	{
-		GameRun run = Quiet().Do("key Left 1.5");
+		GameRun run = GameRun.Quiet().Do("key Left 1.5");
 		Assert.InRange(Pos(run).z, 5f, 5.2f);
 		run.Do("key Right 2");
 		Assert.InRange(Pos(run).z, -5.3f, -5.1f);
@@ -177,7 +167,7 @@ public class ChaseTests
 		Assert.True(enemycars.makeCarsGenerate);
 		Assert.True(run.Obj("EnemyCar5").activeSelf);
 		Assert.InRange(run.Obj("EnemyCar5").transform.position.x - Pos(run).x, 130, 150);
-		run = Quiet();
+		run = GameRun.Quiet();
 		Put(run, 1, 10, 3, 50);
 		run.Do("wait 1");
 		Assert.Equal(100, Car.levelScore);
@@ -207,7 +197,7 @@ public class ChaseTests
 	[Fact]
 	public void Pickups()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		Ahead(run, "Coinss");
 		run.Do("wait 0.5");
 		Assert.Equal(10, Car.levelScore);
@@ -297,7 +287,7 @@ public class ChaseTests
 	[Fact]
 	public void BoosterBarEmptiesAndRefillsToItsHeight()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		SetBar(20);
 		run.Do("key Up 1");
 		Assert.False(multitouch.TouchBoosterEnable);
@@ -312,7 +302,7 @@ public class ChaseTests
 	[Fact]
 	public void SmokeOnlyOnHitsUnderHealth015()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		SetHp(0.2f);
 		GameObject car = Put(run, 1, 12, 0);
 		run.Do("wait 1");
@@ -329,7 +319,7 @@ public class ChaseTests
 	[Fact]
 	public void NoOvertakeBonusInBoosterOrBeyond14()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		Put(run, 1, 10, 3, 20);
 		run.Do("wait 0.4");
 		carControlls.BoosterIs = true;
@@ -346,7 +336,7 @@ public class ChaseTests
 	[Fact]
 	public void TimerPickupPushesDisplayOnlyOver40()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		camfollow.displaySeconds2 = 41;
 		Ahead(run, "Timerr");
 		run.Do("wait 0.5");

@@ -48,6 +48,17 @@ public class GameRun
 		return run.Do("click skip_gui", "wait 2", "click chase_gui", "wait 4.5");
 	}
 
+	// The chase after the thief camera's last hand-back (t 7.6), without the traffic's own cars and
+	// the pickups. run: a game already started in MainGame.
+	public static GameRun Quiet(GameRun run = null)
+	{
+		run = (run ?? new GameRun("MainGame")).Do("click skip_gui", "wait 2", "click chase_gui", "wait 5.6");
+		enemycars.mee.enabled = false;
+		foreach (GameObject car in enemycars.mee.EnemyCars_go) car.SetActive(false);
+		foreach (string p in new[] { "Coinss", "Boosterr", "Timerr" }) run.Obj(p).SetActive(false);
+		return run;
+	}
+
 	public GameRun Do(params string[] commands)
 	{
 		foreach (string command in commands) Commands.Run(command);

@@ -5,16 +5,6 @@ public class ThiefTests
 {
 	const float FullBar = 0.01977046f;
 
-	// The chase after skip and briefing, with the traffic and the booster pickup taken off the road.
-	static GameRun Quiet(GameRun run = null)
-	{
-		run = (run ?? new GameRun("MainGame")).Do("click skip_gui", "wait 2", "click chase_gui", "wait 5.6");
-		enemycars.makeCarsGenerate = false;
-		foreach (GameObject car in enemycars.mee.EnemyCars_go) car.SetActive(false);
-		run.Obj("Boosterr").SetActive(false);
-		return run;
-	}
-
 	static GameObject Thief { get { return AllPaths.mee.Thiefs_go[AllPaths.rrc]; } }
 
 	static Transform Bar { get { return GameObject.FindGameObjectWithTag("Health1").transform; } }
@@ -45,7 +35,7 @@ public class ThiefTests
 	[Fact]
 	public void ThiefAiLaneChangeBoostAndStruckCar()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		GameObject t = Thief, booster = AllPaths.mee.theifbooster_go[AllPaths.rrc];
 		Put(t, run.Hero, -5, -4.4f);
 		run.Do("wait 0.02");
@@ -78,7 +68,7 @@ public class ThiefTests
 	[Fact]
 	public void RammingAndCapture()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		GameObject t = Thief;
 		Put(t, run.Hero, 4.6f, 0);
 		run.Do("wait 1");
@@ -124,7 +114,7 @@ public class ThiefTests
 		run.Do("wait 2");
 		Assert.Equal(1, run.Get<wpobstacle>("Main Camera").targetwaypoint);
 
-		Quiet(run).Do("wait 8");
+		GameRun.Quiet(run).Do("wait 8");
 		Assert.False(heli.activeSelf);
 		Assert.InRange(heli.transform.position.x, 298.5f, 300f);
 
@@ -161,7 +151,7 @@ public class ThiefTests
 	[Fact]
 	public void RoadPieceLeftBehindMovesAhead()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		Transform p1 = run.Obj("Path1").transform;
 		Assert.Equal(0, p1.position.x);
 		Assert.Equal(0, PathChanger.TracksCalledtimes);
@@ -177,7 +167,7 @@ public class ThiefTests
 	[Fact]
 	public void SideCarsAndEdgeSteerTheLaneChange()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		Assert.InRange(FrontCar(run, 1.4f, right: true), 4.0f, 4.9f);
 		Assert.Equal(1.4f, FrontCar(run, 1.4f, right: true, left: true), 3);
 		Assert.InRange(FrontCar(run, -3f), -0.6f, 0.5f);
@@ -187,7 +177,7 @@ public class ThiefTests
 	[Fact]
 	public void ThiefRunsAt80DuringPoliceBooster()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		GameObject t = Thief, pickup = run.Obj("Boosterr");
 		Put(pickup, run.Hero, 4, 0);
 		run.Do("wait 0.1");
@@ -202,7 +192,7 @@ public class ThiefTests
 	[Fact]
 	public void DeadThiefHeldStillAndBarRestored()
 	{
-		GameRun run = Quiet();
+		GameRun run = GameRun.Quiet();
 		GameObject t = Thief;
 		Bar.localScale = new Vector3(1, 1, 0.003f);
 		Put(t, run.Hero, 4.6f, 0);

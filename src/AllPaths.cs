@@ -131,10 +131,10 @@ public class AllPaths : MonoBehaviour {
 	
 	void Update()
 	{
-		// This check runs every frame while ShowTheif is true, so runtheif may start more than
-		// once before its first step sets ShowTheif back to false.
+		// ShowTheif is cleared as runtheif starts, so it starts once for each showing.
 		if(ShowTheif && !camfollow.AssigingTask && !carControlls.TheifDied)
 		{
+			ShowTheif=false;
 			StartCoroutine("runtheif");
 		}
 		

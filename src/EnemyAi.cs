@@ -47,16 +47,20 @@ public class EnemyAi : MonoBehaviour
 				carControlls.mee.thiefCamera.SetActive(false);
 				DistanceBtwnPoliceNtheif = Vector3.Distance(camfollow.mee.HeroCar.transform.position, gameObject.transform.position);
 				// Fires when the thief is less than 1 unit ahead of the police car on x. It gets
-				// 12 more than the police x speed and a timed boost; the coroutine restarts on
-				// every frame this holds.
+				// 12 more than the police x speed and a timed boost; the hit sound and the
+				// coroutine start on the first frame this holds, until the coroutine clears
+				// carisback.
 				if (gameObject.transform.position.x < camfollow.mee.HeroCar.gameObject.transform.position.x + 1)
 				{
 					print("go fast...");
+					if (!carisback)
+					{
+						AllPaths.mee.soundHolder1.GetComponent<AudioSource>().clip = AllPaths.mee.smallhitting;
+						AllPaths.mee.soundHolder1.GetComponent<AudioSource>().PlayOneShot(AllPaths.mee.smallhitting);
+						AllPaths.mee.soundHolder1.GetComponent<AudioSource>().volume = 0.5f;
+						StartCoroutine("resetTheif");
+					}
 					carisback = true;
-					AllPaths.mee.soundHolder1.GetComponent<AudioSource>().clip = AllPaths.mee.smallhitting;
-					AllPaths.mee.soundHolder1.GetComponent<AudioSource>().PlayOneShot(AllPaths.mee.smallhitting);
-					AllPaths.mee.soundHolder1.GetComponent<AudioSource>().volume = 0.5f;
-					StartCoroutine("resetTheif");
 					AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(true);
 					rigidbody.velocity = new Vector3(camfollow.mee.HeroCar.rigidbody.velocity.x + 12, 0, 0);
 

@@ -251,7 +251,6 @@ public class HighwayMenu : MonoBehaviour
                     HighWayTotalCoins -= CarPrices[PoliceCarNumber];
                     AvailableMoney_txt.text = "$ " + HighWayTotalCoins;
                     PlayerPrefs.SetInt(gameEnum.TotalCoins, int.Parse(HighWayTotalCoins.ToString()));
-                    PlayerPrefs.Save();
                     // The purchase is marked in memory and in PlayerPrefs for indexes 0..8, then
                     // Play replaces Buy.
                     CarsBuyed[PoliceCarNumber] = 1;
@@ -278,6 +277,7 @@ public class HighwayMenu : MonoBehaviour
                         PlayerPrefs.SetString(gameEnum.car7, "true");
                     if (PoliceCarNumber == 8)
                         PlayerPrefs.SetString(gameEnum.car8, "true");
+                    PlayerPrefs.Save();
                 }
             }
 

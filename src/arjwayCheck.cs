@@ -36,6 +36,7 @@ public class arjwayCheck : MonoBehaviour
 					targetwaypoint = 0;
 					if (loop == false) {
 						this.enabled = false;
+						return;
 					}
 				}
 			}

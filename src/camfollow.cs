@@ -490,7 +490,7 @@ public class camfollow : MonoBehaviour
             StartCoroutine(tryagainshow());
             stopthiscamera = true;
             HeroCar.gameObject.rigidbody.constraints = RigidbodyConstraints.FreezePosition;
-            HeroCar.gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+            HeroCar.gameObject.rigidbody.constraints |= RigidbodyConstraints.FreezeRotation;
             carControlls.mee.CarCam_obj.SetActive(true);
            
         }
@@ -550,6 +550,7 @@ public class camfollow : MonoBehaviour
                 // calls the next thief after 5 s.
                 AllPaths.mee.Thiefs_go[AllPaths.rrc].SetActive(false);
                 carControlls.TheifDied = false;
+                clicknow = false;
                 resetMission();
                 AssigingTask = false;
                 PlayAreaButtons.SetActive(true);

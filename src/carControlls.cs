@@ -195,9 +195,9 @@ public class carControlls : MonoBehaviour
                         }
                         // Health is the z scale of the bar, starting at 0.5 and losing 0.1 per
                         // hit: 0.5, 0.4, 0.3, 0.2, 0.1, then about 0. Because floats do not
-                        // subtract exactly, the value may land just above or below zero, so the
-                        // hit that fails the run can come one hit later than the count suggests.
-                        if (HealthBar_go.transform.localScale.z > 0)
+                        // subtract exactly, the value may land just above or below zero, so less
+                        // than half a hit counts as empty and the next hit fails the run.
+                        if (HealthBar_go.transform.localScale.z > 0.05f)
                         {
 								AllPaths.mee.soundHolder1.GetComponent<AudioSource>().clip=AllPaths.mee.smallhitting;
 								AllPaths.mee.soundHolder1.GetComponent<AudioSource>().PlayOneShot(AllPaths.mee.smallhitting);
@@ -213,7 +213,7 @@ public class carControlls : MonoBehaviour
 								// velocity keeps enemycarMovement from overwriting the knock-back.
 								collided.gameObject.rigidbody.velocity = new Vector3(120, 0, 0);
                         }
-                        else if (HealthBar_go.transform.localScale.z <= 0)
+                        else if (HealthBar_go.transform.localScale.z <= 0.05f)
                         {
 								AllPaths.mee.soundHolder1.GetComponent<AudioSource>().clip=AllPaths.mee.bighitting;
 								AllPaths.mee.soundHolder1.GetComponent<AudioSource>().PlayOneShot(AllPaths.mee.bighitting);
@@ -434,15 +434,15 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 
 		void rotateVehicleLeft()
 		{
-				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.x,80,transform.rotation.z), Time.deltaTime * 5);
+				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.eulerAngles.x,80,transform.rotation.eulerAngles.z), Time.deltaTime * 5);
 		}
 		void rotateVehicleRight()
 		{
-				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.x,100,transform.rotation.z), Time.deltaTime * 5);
+				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.eulerAngles.x,100,transform.rotation.eulerAngles.z), Time.deltaTime * 5);
 		}
 		void rotateVehicleStraight()
 		{
-				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.x,90,transform.rotation.z), Time.deltaTime * 5);
+				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.eulerAngles.x,90,transform.rotation.eulerAngles.z), Time.deltaTime * 5);
 		}
 		void AccelorometerControls(){
 			tiltAngleZ = Input.acceleration.x;
@@ -602,7 +602,7 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 			}
 			LevelDistance = (float)Math.Round(gg,1);
 			HeroSpeed =(float) Math.Round(rigidbody.velocity.x,0);
-			AllPaths.mee.sppedtext.text = "Cyviza "+gameObject.transform.position.z;
+			AllPaths.mee.sppedtext.text = "Cyviza "+HeroSpeed;
 			AllPaths.mee.oboxx2.fontSize=Screen.width/45;
 			AllPaths.mee.oboxx2.text = "$" + levelScore;
 			AllPaths.mee.oboxx.fontSize=Screen.width/45;

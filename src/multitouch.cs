@@ -94,7 +94,7 @@ public class multitouch : MonoBehaviour
 		
 		
 		
-		GDrivee.pixelInset =new Rect(Screen.width/1.3f,Screen.height/40,Screen.width/6,Screen.height/3f);
+		GDrivee.pixelInset =new Rect(AccXpos,Screen.height/40,Screen.width/6,Screen.height/3f);
 		Gbrake.pixelInset =new Rect(DecXpos,-Screen.height/30,Screen.width/8,Screen.height/4);
 		
 		controls= GameObject.Find("arrow_control");

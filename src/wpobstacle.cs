@@ -69,6 +69,7 @@ public class wpobstacle : MonoBehaviour
 					{
 						this.gameObject.SetActive(false);	
 					}
+					return;
                 }
             }
         }
@@ -96,7 +97,7 @@ public class wpobstacle : MonoBehaviour
 	void PartC()
 	{
 		// Looking up the tag twice costs two scene searches each physics step.
-		if(GameObject.FindGameObjectWithTag(tagNamee)!=null)
+		if(tagNamee!=string.Empty && GameObject.FindGameObjectWithTag(tagNamee)!=null)
 		  {
 			PartE();
 		  }

@@ -139,6 +139,7 @@ public class ChaseTests
 		run.Do("tilt 0.3", "wait 0.5");
 		Assert.InRange(Pos(run).z, z - 6.1f, z - 5.7f);
 		run = Android(2, 1);
+		Assert.True(run.Get<GUITexture>("GDrivee").GetScreenRect().x > Screen.width / 2);
 		z = Pos(run).z;
 		run.Do("hold Left_arrow 0.5");
 		Assert.InRange(Pos(run).z, z + 3.7f, z + 4.1f);
@@ -146,6 +147,7 @@ public class ChaseTests
 		Assert.InRange(Pos(run).z, z - 4.3f, z - 3.7f);
 		run.NoErrors();
 		run = Android(1, 0);
+		Assert.True(run.Get<GUITexture>("GDrivee").GetScreenRect().x < Screen.width / 2);
 		z = Pos(run).z;
 		run.Do("drag 1000 150 1300 150 1");
 		Assert.Equal(-60, steerworking.wheelAngle);

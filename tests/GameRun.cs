@@ -29,7 +29,7 @@ public class GameRun
 		// A new start of the game: every static of the scripts back to its first value.
 		foreach (KeyValuePair<FieldInfo, object> first in firstValues)
 			first.Key.SetValue(null, Copy(first.Value));
-		PlayerPrefs.DeleteAll();
+		PlayerPrefs.Open(null);   // no saved data and no file
 		// plays: how many chases were played before, so 0 shows the tutorial.
 		PlayerPrefs.SetInt(gameEnum.Noofplays, plays);
 		UnityEngine.Random.InitState(1);

@@ -130,6 +130,13 @@ public class ThiefTests
 		Assert.Equal(hero.transform.position.x, carCam.transform.position.x, 3);
 		Assert.Equal(hero.transform.position.y + 3, carCam.transform.position.y, 3);
 		Assert.Equal(Time.time, panel.mainTextureOffset.x, 2);
+		// The thief camera has no tag; with no target either, it looks at the thief.
+		wpobstacle view = carControlls.mee.thiefCamera.GetComponent<wpobstacle>();
+		view.targettolook = null;
+		view.enabled = true;
+		view.gameObject.SetActive(true);
+		run.Do("wait 0.1");
+		Assert.Same(AllPaths.mee.Thiefs_go[AllPaths.rrc], view.targettolook);
 		run.NoErrors();
 
 		run = new GameRun("Menu");

@@ -163,8 +163,10 @@ namespace UnityEngine
 			return found.Length > 0 ? found[0] : null;
 		}
 
+		// As in the engine, a tag that no object can carry (the empty one) is an error.
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
+			if (tag == "") throw new ArgumentException("Tag:  is not defined.");
 			List<GameObject> found = new List<GameObject>();
 			foreach (GameObject go in Engine.Objects)
 				if (go.tag == tag && go.activeInHierarchy) found.Add(go);

@@ -71,6 +71,7 @@ public class MenuTests
 		run.Do("click BTN_Play", "wait 4", "click prevarrow", "wait 2.5", "click buyCar_gui");
 		// The game is killed after the buy: what was saved comes back.
 		PlayerPrefs.Open(file);
+		System.IO.File.Delete(file);
 		Assert.Equal(0, PlayerPrefs.GetInt(gameEnum.TotalCoins));
 		Assert.Equal("true", PlayerPrefs.GetString(gameEnum.car1));
 		Assert.Equal("$ 0", run.Get<GUIText>("AvailableMoney_txt").text);

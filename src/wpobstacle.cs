@@ -43,7 +43,7 @@ public class wpobstacle : MonoBehaviour
 		count=0;
     }
 
-    void PartA()
+    void FollowWaypoints()
     {
 		
 		// Movement happens only while isstart is true. Start sets it, and the wait coroutine sets
@@ -79,46 +79,46 @@ public class wpobstacle : MonoBehaviour
     }
 		
 	}
-	void PartB()
+	void FaceTarget()
 	{
 
 		// An explicit targettolook takes priority. Otherwise the object faces the tagged object,
 		// and if there is none it falls back to the current thief.
 		if(targettolook==null)
 		{
-			PartC();
+			FaceTaggedOrThief();
 		}
 		else
 		{
-			PartD();
+			LookAtTarget();
 		}
 		
 	}
-	void PartC()
+	void FaceTaggedOrThief()
 	{
 		// Looking up the tag twice costs two scene searches each physics step.
 		if(tagNamee!=string.Empty && GameObject.FindGameObjectWithTag(tagNamee)!=null)
 		  {
-			PartE();
+			LookAtTagged();
 		  }
 		  else
 		  {
-			 PartF();
+			 TargetThief();
 		  }
 	}
-	void PartD() 
+	void LookAtTarget() 
 	{
 		transform.LookAt(targettolook.gameObject.transform);
 	}
-	void PartE()
+	void LookAtTagged()
 	{
 		transform.LookAt(GameObject.FindGameObjectWithTag(tagNamee).transform);
 	}
 	
 	/// <summary>
-	/// The thief found here becomes targettolook, so from the next step PartD is used.
+	/// The thief found here becomes targettolook, so from the next step LookAtTarget is used.
 	/// </summary>
-	void PartF()
+	void TargetThief()
 	{
 		targettolook=AllPaths.mee.Thiefs_go[AllPaths.rrc];
 	}
@@ -132,8 +132,8 @@ public class wpobstacle : MonoBehaviour
 		
   		if(!camfollow.InHelp)
 		{
-			PartA();
-			PartB();
+			FollowWaypoints();
+			FaceTarget();
 		}
     }
 	

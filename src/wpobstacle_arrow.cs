@@ -42,7 +42,7 @@ public class wpobstacle_arrow : MonoBehaviour
 		
     }
 
-    void PartA()
+    void FollowWaypoints()
     {
 		
 		// Movement waits for isstart, which is set in Start and again by wait.
@@ -72,30 +72,30 @@ public class wpobstacle_arrow : MonoBehaviour
     }
 		
 	}
-	void PartC()
+	void FaceTaggedOrThief()
 	{
-		PartE();
+		LookAtTagged();
 	}
 	
-	void PartE()
+	void LookAtTagged()
 	{
 		
 	}
 	
-	void PartF()
+	void TargetThief()
 	{
 		targettolook=AllPaths.mee.Thiefs_go[AllPaths.rrc];
 	}
-	void PartD() 
+	void LookAtTarget() 
 	{
 		
 	}
 	
-	void PartB()
+	void FaceTarget()
 	{
 
 
-		PartD();
+		LookAtTarget();
 	}
 	
 	
@@ -107,8 +107,8 @@ public class wpobstacle_arrow : MonoBehaviour
 		
   		if(!camfollow.InHelp)
 		{
-			PartA();
-			PartB();
+			FollowWaypoints();
+			FaceTarget();
 		}
     }
 	

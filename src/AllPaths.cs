@@ -46,11 +46,11 @@ public class AllPaths : MonoBehaviour {
 	public GUITexture skip_gui;
 	
 	/// <summary>
-	/// rrc indexes Thiefs_go, policentheif_go, theifbooster_go and HighwayMenu.RewardsToEarn, and
+	/// ThiefNumber indexes Thiefs_go, policentheif_go, theifbooster_go and HighwayMenu.RewardsToEarn, and
 	/// Random.Range(0,5) keeps it between 0 and 4. Every one of these arrays needs at least 5
 	/// entries.
 	/// </summary>
-	public static int rrc;
+	public static int ThiefNumber;
 	
 	public static AllPaths mee=null;
 	
@@ -212,11 +212,11 @@ public class AllPaths : MonoBehaviour {
 		
 			// The caught thief's rotation and velocity are cleared before the next spawn, which
 			// comes 4 seconds later.
-			mee.Thiefs_go[rrc].gameObject.transform.rotation=Quaternion.Euler(Vector3.zero);
-		mee.Thiefs_go[rrc].SetActive(false);
+			mee.Thiefs_go[ThiefNumber].gameObject.transform.rotation=Quaternion.Euler(Vector3.zero);
+		mee.Thiefs_go[ThiefNumber].SetActive(false);
 		
-		mee.Thiefs_go[rrc].GetComponent<BoxCollider>().isTrigger = true;
-		mee.Thiefs_go[rrc].rigidbody.velocity=Vector3.zero;
+		mee.Thiefs_go[ThiefNumber].GetComponent<BoxCollider>().isTrigger = true;
+		mee.Thiefs_go[ThiefNumber].rigidbody.velocity=Vector3.zero;
 		
 		
 		Debug.Log("callbacknewtheif");
@@ -238,27 +238,27 @@ public class AllPaths : MonoBehaviour {
 		camfollow.missionCompleteShowed=false;
 		GameObject thiefpos=GameObject.Find("ThiefPosition0");
 		
-			rrc=Random.Range(0,5);
+			ThiefNumber=Random.Range(0,5);
 		
-		HighwayMenu.RewardAmount=HighwayMenu.RewardsToEarn[rrc];
+		HighwayMenu.RewardAmount=HighwayMenu.RewardsToEarn[ThiefNumber];
 		
 		ShowTheif=false;
-		mee.Thiefs_go[rrc].SetActive(true);
+		mee.Thiefs_go[ThiefNumber].SetActive(true);
 		
 		
-		mee.policentheif_go[rrc].SetActive(false);
+		mee.policentheif_go[ThiefNumber].SetActive(false);
 		
 		// The thief is placed 110 units ahead of the hero car on x, and at the y and z of
 		// ThiefPosition0.
-		mee.Thiefs_go[rrc].gameObject.transform.position=new Vector3(camfollow.mee.HeroCar.transform.position.x+110,thiefpos.gameObject.transform.position.y,thiefpos.gameObject.transform.position.z);
+		mee.Thiefs_go[ThiefNumber].gameObject.transform.position=new Vector3(camfollow.mee.HeroCar.transform.position.x+110,thiefpos.gameObject.transform.position.y,thiefpos.gameObject.transform.position.z);
 		
 		 
 		 // The collider is made solid again, because the reset made it a trigger.
-		 mee.Thiefs_go[rrc].GetComponent<BoxCollider>().isTrigger = false;
-		 mee.Thiefs_go[rrc].rigidbody.velocity=Vector3.zero;
+		 mee.Thiefs_go[ThiefNumber].GetComponent<BoxCollider>().isTrigger = false;
+		 mee.Thiefs_go[ThiefNumber].rigidbody.velocity=Vector3.zero;
 		 
-		 mee.Thiefs_go[rrc].GetComponent<KillingThief>().enabled=false;
-			mee.theifbooster_go[rrc].SetActive(false);
+		 mee.Thiefs_go[ThiefNumber].GetComponent<KillingThief>().enabled=false;
+			mee.theifbooster_go[ThiefNumber].SetActive(false);
 		
 	}
 	
@@ -274,14 +274,14 @@ public class AllPaths : MonoBehaviour {
 			CamTargettoTheif=true;
 			carControlls.mee.thiefCamera.SetActive(true);
 			carControlls.mee.thiefCamera.GetComponent<wpobstacle>().enabled=true;
-			carControlls.mee.thiefCamera.GetComponent<wpobstacle>().targettolook=mee.Thiefs_go[rrc];
+			carControlls.mee.thiefCamera.GetComponent<wpobstacle>().targettolook=mee.Thiefs_go[ThiefNumber];
 			camfollow.mee.stopthiscamera=true;
 			
 			yield return new WaitForSeconds(1);
 			
 			// The thief's AI is turned off while the thief camera shows it and turned on again at
 			// the end.
-			mee.Thiefs_go[rrc].GetComponent<EnemyAi>().enabled=false;
+			mee.Thiefs_go[ThiefNumber].GetComponent<EnemyAi>().enabled=false;
 			
 			ShowTheif=false;
 	 	
@@ -303,9 +303,9 @@ public class AllPaths : MonoBehaviour {
 		 
 		 CamTargettoTheif=false;
 		 
-		 mee.Thiefs_go[rrc].GetComponent<EnemyAi>().enabled=true;
+		 mee.Thiefs_go[ThiefNumber].GetComponent<EnemyAi>().enabled=true;
 		 
-		 mee.Thiefs_go[rrc].GetComponent<KillingThief>().enabled=false;
+		 mee.Thiefs_go[ThiefNumber].GetComponent<KillingThief>().enabled=false;
 
 	}
 

@@ -30,7 +30,7 @@ public class EnemyAi : MonoBehaviour
 		// while its boost runs.
 		yield return new WaitForSeconds(5.0f);
 		carisback = false;
-		AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(false);
+		AllPaths.mee.theifbooster_go[AllPaths.ThiefNumber].SetActive(false);
 	}
 
     
@@ -61,7 +61,7 @@ public class EnemyAi : MonoBehaviour
 						StartCoroutine("resetTheif");
 					}
 					carisback = true;
-					AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(true);
+					AllPaths.mee.theifbooster_go[AllPaths.ThiefNumber].SetActive(true);
 					rigidbody.velocity = new Vector3(camfollow.mee.HeroCar.rigidbody.velocity.x + 12, 0, 0);
 
 				}
@@ -108,7 +108,7 @@ public class EnemyAi : MonoBehaviour
 					if (carControlls.mee.hittingBack)
 					{
 						rigidbody.velocity = new Vector3(camfollow.mee.HeroCar.rigidbody.velocity.x + 8, 0, 0);
-						AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive(true);
+						AllPaths.mee.theifbooster_go[AllPaths.ThiefNumber].SetActive(true);
 					}
 
 					else if (multitouch.TouchBoosterEnable)

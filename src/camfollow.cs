@@ -548,7 +548,7 @@ public class camfollow : MonoBehaviour
                 AllPaths.mee.soundHolder2.GetComponent<AudioSource>().volume = 0f;
                 // Dismissing the win screen hides the current thief, resets the mission UI and
                 // calls the next thief after 5 s.
-                AllPaths.mee.Thiefs_go[AllPaths.rrc].SetActive(false);
+                AllPaths.mee.Thiefs_go[AllPaths.ThiefNumber].SetActive(false);
                 carControlls.TheifDied = false;
                 clicknow = false;
                 resetMission();
@@ -594,7 +594,7 @@ public class camfollow : MonoBehaviour
     IEnumerator missioncomplteddd()
     {
         yield return new WaitForSeconds(2f);
-        AllPaths.mee.policentheif_go[AllPaths.rrc].SetActive(false);
+        AllPaths.mee.policentheif_go[AllPaths.ThiefNumber].SetActive(false);
         showCompletonce=true;
         showMissionCompleted();
     }

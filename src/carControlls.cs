@@ -262,9 +262,9 @@ IEnumerator callcongrats(GameObject collided)
 {
 		yield return new WaitForSeconds (0.05f);
 		collided.gameObject.GetComponent<KillingThief>().enabled = true;
-		// AllPaths.rrc chooses which capture object to show; the same index is used to hide the
+		// AllPaths.ThiefNumber chooses which capture object to show; the same index is used to hide the
 		// thief booster in resetTheif.
-		AllPaths.mee.policentheif_go[AllPaths.rrc].SetActive (true);
+		AllPaths.mee.policentheif_go[AllPaths.ThiefNumber].SetActive (true);
 		camfollow.mee.GetComponent<AudioSource> ().volume = 0;
 		AllPaths.mee.soundHolder1.audio.clip = AllPaths.mee.levelup;
 		AllPaths.mee.soundHolder1.audio.Play ();
@@ -293,7 +293,7 @@ IEnumerator callcongrats(GameObject collided)
 		// Also refills the player's health to 0.5 two seconds after every ram on the thief, so
 		// hits on the thief wear down health only until this coroutine runs.
 		HealthBar_go.transform.localScale= new Vector3 (HealthBar_go.transform.localScale.x, HealthBar_go.transform.localScale.y, 0.5f);
-		AllPaths.mee.theifbooster_go[AllPaths.rrc].SetActive (false);
+		AllPaths.mee.theifbooster_go[AllPaths.ThiefNumber].SetActive (false);
 	}
 
 public void crashpageshow()

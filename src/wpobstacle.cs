@@ -120,7 +120,7 @@ public class wpobstacle : MonoBehaviour
 	/// </summary>
 	void TargetThief()
 	{
-		targettolook=AllPaths.mee.Thiefs_go[AllPaths.rrc];
+		targettolook=AllPaths.mee.Thiefs_go[AllPaths.ThiefNumber];
 	}
 	
 	

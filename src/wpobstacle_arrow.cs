@@ -84,7 +84,7 @@ public class wpobstacle_arrow : MonoBehaviour
 	
 	void TargetThief()
 	{
-		targettolook=AllPaths.mee.Thiefs_go[AllPaths.rrc];
+		targettolook=AllPaths.mee.Thiefs_go[AllPaths.ThiefNumber];
 	}
 	void LookAtTarget() 
 	{

@@ -5,7 +5,7 @@ public class ThiefTests
 {
 	const float FullBar = 0.01977046f;
 
-	static GameObject Thief { get { return AllPaths.mee.Thiefs_go[AllPaths.rrc]; } }
+	static GameObject Thief { get { return AllPaths.mee.Thiefs_go[AllPaths.ThiefNumber]; } }
 
 	static Transform Bar { get { return GameObject.FindGameObjectWithTag("Health1").transform; } }
 
@@ -36,7 +36,7 @@ public class ThiefTests
 	public void ThiefAiLaneChangeBoostAndStruckCar()
 	{
 		GameRun run = GameRun.Quiet();
-		GameObject t = Thief, booster = AllPaths.mee.theifbooster_go[AllPaths.rrc];
+		GameObject t = Thief, booster = AllPaths.mee.theifbooster_go[AllPaths.ThiefNumber];
 		Put(t, run.Hero, -5, -4.4f);
 		run.Do("wait 0.02");
 		Assert.Contains("go fast...", run.Out);
@@ -81,7 +81,7 @@ public class ThiefTests
 		run.Do("wait 2.5");
 		Assert.True(carControlls.TheifDied);
 		Assert.Equal("Well done! You did a great job. \n Wait for my next call", camfollow.mee.AgentText.text);
-		Assert.Equal(HighwayMenu.RewardsToEarn[AllPaths.rrc], HighwayMenu.RewardAmount);
+		Assert.Equal(HighwayMenu.RewardsToEarn[AllPaths.ThiefNumber], HighwayMenu.RewardAmount);
 		Assert.Equal("Reward           $ " + HighwayMenu.RewardAmount, camfollow.mee.RewardText.text);
 		int bonus = 5 * (camfollow.displayMinutes * 60 + camfollow.displaySeconds);
 		Assert.True(bonus > 0);
@@ -136,7 +136,7 @@ public class ThiefTests
 		view.enabled = true;
 		view.gameObject.SetActive(true);
 		run.Do("wait 0.1");
-		Assert.Same(AllPaths.mee.Thiefs_go[AllPaths.rrc], view.targettolook);
+		Assert.Same(AllPaths.mee.Thiefs_go[AllPaths.ThiefNumber], view.targettolook);
 		run.NoErrors();
 
 		run = new GameRun("Menu");

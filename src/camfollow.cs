@@ -189,8 +189,8 @@ public class camfollow : MonoBehaviour
         pause_Sound = GUIUtils.FindAndFit("options_Sound");
 
         PauseMoregames = GUIUtils.FindAndFit("pause moregames");
-        PauseTryagain = GUIUtils.FindAndFit("pausehome");
-        PauseHome = GUIUtils.FindAndFit("pausetryagain");
+        PauseHome = GUIUtils.FindAndFit("pausehome");
+        PauseTryagain = GUIUtils.FindAndFit("pausetryagain");
         PauseHolderr.SetActive(false);
         GetComponent<AudioSource>().volume = 0.4f;
 		
@@ -453,7 +453,7 @@ public class camfollow : MonoBehaviour
                 Time.timeScale = 1;
             }
 
-            if (PauseTryagain.GetScreenRect().Contains(Input.mousePosition))
+            if (PauseHome.GetScreenRect().Contains(Input.mousePosition))
             {
                 Time.timeScale = 1;
                 camfollow.fromIngame = true;
@@ -464,7 +464,7 @@ public class camfollow : MonoBehaviour
                 Loading.levelName ="Menu";
                 Application.LoadLevel("loading");
             }
-            if (PauseHome.GetScreenRect().Contains(Input.mousePosition))
+            if (PauseTryagain.GetScreenRect().Contains(Input.mousePosition))
             {
                 Time.timeScale = 1;
                 carControlls.Ispause = false;

@@ -81,9 +81,9 @@ public class AllPaths : MonoBehaviour {
 	/// <summary>
 	/// After the delay the ringtone plays and the other audio is lowered.
 	/// </summary>
-	IEnumerator callingAgent(float aa)
+	IEnumerator callingAgent(float delay)
 	{
-		yield return new WaitForSeconds(aa);
+		yield return new WaitForSeconds(delay);
 	 	
 		soundHolder1.GetComponent<AudioSource>().clip=tringSound;
 		soundHolder1.GetComponent<AudioSource>().Play();
@@ -121,10 +121,10 @@ public class AllPaths : MonoBehaviour {
 		
 	
 		
-		foreach(GameObject blod in GameObject.FindGameObjectsWithTag("Health1"))
+		foreach(GameObject healthBar in GameObject.FindGameObjectsWithTag("Health1"))
 		{
 			
-			blod.transform.localScale=new Vector3(blod.transform.localScale.x,blod.transform.localScale.y,0.01977046f);
+			healthBar.transform.localScale=new Vector3(healthBar.transform.localScale.x,healthBar.transform.localScale.y,0.01977046f);
 			
 		}
 	}
@@ -229,9 +229,9 @@ public class AllPaths : MonoBehaviour {
 	/// <summary>
 	/// The thief is chosen at random, and its reward is copied before it is placed.
 	/// </summary>
-	IEnumerator Enabletheif(float aa)
+	IEnumerator Enabletheif(float delay)
 	{
-		yield return new WaitForSeconds(aa);
+		yield return new WaitForSeconds(delay);
 		
 		iTween.MoveTo(calling_gui.gameObject,iTween.Hash("y",5,"time",0));
 		camfollow.AssigingTask=true;

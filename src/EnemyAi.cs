@@ -13,7 +13,7 @@ public class EnemyAi : MonoBehaviour
 	public static EnemyAi mee;
 	private bool carisback;
 	public float[] enemypos = { 4.584724f, 1.4f, -0.8068028f, -4.41527f };
-	private float amounttomove;
+	private float targetLaneZ;
 	private bool makeitslerp;
 
     private void Start()
@@ -146,7 +146,7 @@ public class EnemyAi : MonoBehaviour
 					{
 						StartCoroutine("stopSlerp");
 						// One lane is 3.5 units on z; for example z 1.4 gives a target of -2.1.
-						amounttomove = transform.position.z - 3.5f;
+						targetLaneZ = transform.position.z - 3.5f;
 						trigCheck.Thiefmoveright = false;
 						makeitslerp = true;
 
@@ -166,7 +166,7 @@ public class EnemyAi : MonoBehaviour
 				if (trigCheck.Thiefmoveleft)
 				{
 					StartCoroutine("stopSlerp");
-					amounttomove = transform.position.z + 3.5f;
+					targetLaneZ = transform.position.z + 3.5f;
 					trigCheck.Thiefmoveleft = false;
 					makeitslerp = true;
 
@@ -176,7 +176,7 @@ public class EnemyAi : MonoBehaviour
 				// Eases toward the target lane at rate Time.deltaTime*5 until stopSlerp clears the
 				// flag 0.3 s later, so the lane change may stop short of the target.
 				if (makeitslerp) {
-					transform.position = Vector3.Slerp(transform.position, new Vector3(transform.position.x, transform.position.y,amounttomove), Time.deltaTime*5);
+					transform.position = Vector3.Slerp(transform.position, new Vector3(transform.position.x, transform.position.y,targetLaneZ), Time.deltaTime*5);
 				
 				}
 			}

@@ -48,12 +48,12 @@ public class GUIUtils : MonoBehaviour
         float pageresX = 1280;
         float pageresY = 480;
 
-        GUITexture guiText = GameObject.Find(buttonName).guiTexture;
+        GUITexture button = GameObject.Find(buttonName).guiTexture;
 
 
 
-        float buttonwidth = guiText.gameObject.guiTexture.pixelInset.width;
-        float buttonheight = guiText.gameObject.guiTexture.pixelInset.height;
+        float buttonwidth = button.gameObject.guiTexture.pixelInset.width;
+        float buttonheight = button.gameObject.guiTexture.pixelInset.height;
 
 
         xfun(buttonwidth, buttonheight);
@@ -66,8 +66,8 @@ public class GUIUtils : MonoBehaviour
 
         // The inset origin is reset to 0,0, so placement depends only on the transform position
         // later set by iTween.
-        guiText.pixelInset = new Rect(0, 0, Screen.width / (ydashval), Screen.width / (zval));
+        button.pixelInset = new Rect(0, 0, Screen.width / (ydashval), Screen.width / (zval));
 
-        return guiText;
+        return button;
     }
 }

@@ -42,7 +42,7 @@ public class HighwayMenu : MonoBehaviour
                buyCar_gui, play_gui;
 
     private static bool addedDownloadMoney = false, addedShareMoney = false, addedLikeMoney = false;
-    GameObject bb, bb2;
+    GameObject leavingCar, comingCar;
     public Transform dummypos1, dummypos2, dummypos3;
     public GameObject[] PoliceCars;
     public GameObject singleShotSound;
@@ -291,9 +291,9 @@ public class HighwayMenu : MonoBehaviour
                     pageIs = "ClickedNext";
 
                     runnRotation = true;
-                    bb = PoliceCars[PoliceCarNumber];
+                    leavingCar = PoliceCars[PoliceCarNumber];
                     PoliceCars[PoliceCarNumber + 1].SetActive(true);
-                    bb2 = PoliceCars[PoliceCarNumber + 1];
+                    comingCar = PoliceCars[PoliceCarNumber + 1];
                     PoliceCarNumber = PoliceCarNumber + 1;
                     StartCoroutine("removeclick");
                     singleShotSound.GetComponent<AudioSource>().clip = CarSwap;
@@ -328,9 +328,9 @@ public class HighwayMenu : MonoBehaviour
 
 
                     runnRotation = true;
-                    bb = PoliceCars[PoliceCarNumber];
+                    leavingCar = PoliceCars[PoliceCarNumber];
                     PoliceCars[PoliceCarNumber - 1].SetActive(true);
-                    bb2 = PoliceCars[PoliceCarNumber - 1];
+                    comingCar = PoliceCars[PoliceCarNumber - 1];
                     PoliceCarNumber = PoliceCarNumber - 1;
                     StartCoroutine("removeclick");
                     singleShotSound.GetComponent<AudioSource>().clip = CarSwap;
@@ -366,8 +366,8 @@ public class HighwayMenu : MonoBehaviour
         if (pageIs == "ClickedPrev")
         {
 
-            bb.transform.position = Vector3.Lerp(bb.transform.position, dummypos2.transform.position, Time.deltaTime * 2);
-            bb2.transform.position = Vector3.Lerp(bb2.transform.position, dummypos3.transform.position, Time.deltaTime * 2);
+            leavingCar.transform.position = Vector3.Lerp(leavingCar.transform.position, dummypos2.transform.position, Time.deltaTime * 2);
+            comingCar.transform.position = Vector3.Lerp(comingCar.transform.position, dummypos3.transform.position, Time.deltaTime * 2);
 
 
             if (PoliceCarNumber == 0)
@@ -385,8 +385,8 @@ public class HighwayMenu : MonoBehaviour
 
         if (pageIs == "ClickedNext")
         {
-            bb.transform.position = Vector3.Lerp(bb.transform.position, dummypos1.transform.position, Time.deltaTime * 2);
-            bb2.transform.position = Vector3.Lerp(bb2.transform.position, dummypos3.transform.position, Time.deltaTime * 2);
+            leavingCar.transform.position = Vector3.Lerp(leavingCar.transform.position, dummypos1.transform.position, Time.deltaTime * 2);
+            comingCar.transform.position = Vector3.Lerp(comingCar.transform.position, dummypos3.transform.position, Time.deltaTime * 2);
 
             if (PoliceCarNumber > 0)
             {

@@ -158,7 +158,7 @@ public class TryagainGui_page : MonoBehaviour {
     }
   }
 
-  private void tweenOnUpdateCallBack(int aa) {
-    this.LevelScore.text = "Total Money $" + aa;
+  private void tweenOnUpdateCallBack(int coins) {
+    this.LevelScore.text = "Total Money $" + coins;
   }
 }

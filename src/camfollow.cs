@@ -240,9 +240,9 @@ public class camfollow : MonoBehaviour
         StartCoroutine(callingAgent(10.5f));
     }
 
-    IEnumerator callingAgent(float aa)
+    IEnumerator callingAgent(float delay)
     {
-        yield return new WaitForSeconds(aa);
+        yield return new WaitForSeconds(delay);
         // skip_gui being disabled is what marks that the agent call already happened.
         if (AllPaths.mee.skip_gui.enabled)
         {
@@ -385,9 +385,9 @@ public class camfollow : MonoBehaviour
         iTween.FadeTo(RewardTextBox.gameObject, iTween.Hash("alpha", 1, "time", 0.5, "delay", 0.1f));
     }
 
-    void tweenOnUpdateCallBack(int aa)
+    void tweenOnUpdateCallBack(int coins)
     {
-        TotalCoinsText.text = "Total            $" + aa;
+        TotalCoinsText.text = "Total            $" + coins;
     }
     /// <summary>
     /// This clears the briefing texts and hides the briefing overlay instantly. The reward box

@@ -67,7 +67,7 @@ public class carControlls : MonoBehaviour
 		bool slowdownSpeedAfterBooster ;
 
 		GUIText BounsScore_text;
-		GameObject aa100;
+		GameObject bonusPopup;
 		GUITexture a250;
 		GUITexture a500;
 		GUITexture a1000;
@@ -76,7 +76,7 @@ public class carControlls : MonoBehaviour
 		public static bool blinking;
 		public GameObject thiefCamera;
 		public static bool justhitted=false;	
-		float gg=0;
+		float distanceTravelled=0;
 		float acualBoostSpeed;
 		public static bool Ispause;
 		public static float boostSpeed= 50;
@@ -110,7 +110,7 @@ public class carControlls : MonoBehaviour
 		}
 
 		void ShakeComplete(){
-			iTween.MoveTo(aa100.gameObject,iTween.Hash("y",aa100.gameObject.guiTexture.pixelInset.y * 3f,"time",0,"delay",0));
+			iTween.MoveTo(bonusPopup.gameObject,iTween.Hash("y",bonusPopup.gameObject.guiTexture.pixelInset.y * 3f,"time",0,"delay",0));
 		}
 
 	public void caranims()
@@ -134,9 +134,9 @@ public class carControlls : MonoBehaviour
 		if(obj.gameObject.tag=="Boosterr")
 		{
 			HealthBar_go.transform.localScale  = new Vector3 (HealthBar_go.transform.localScale.x, HealthBar_go.transform.localScale.y, 0.5f);
-			foreach(GameObject fooObja in GameObject.FindGameObjectsWithTag("Boosterr")) 
+			foreach(GameObject booster in GameObject.FindGameObjectsWithTag("Boosterr")) 
 			{
-				fooObja.gameObject.transform.position = new Vector3(fooObja.gameObject.transform.position.x,fooObja.gameObject.transform.position.y - 30,fooObja.gameObject.transform.position.z);
+				booster.gameObject.transform.position = new Vector3(booster.gameObject.transform.position.x,booster.gameObject.transform.position.y - 30,booster.gameObject.transform.position.z);
 			}
 			// The booster that boosterdisable ends: faster, through traffic (layers 8/9), its GUI shown.
 			BoosterIs = true;
@@ -238,10 +238,10 @@ public class carControlls : MonoBehaviour
 				// Every object tagged Health1 loses 0.004 of z scale per ram, so a bar starting at
 				// 0.5 needs about 125 rams. If several objects carry the tag, each one is checked
 				// separately, and capture can start once per object.
-				foreach(GameObject fooObja in GameObject.FindGameObjectsWithTag("Health1")) 
+				foreach(GameObject healthBar in GameObject.FindGameObjectsWithTag("Health1")) 
 				{
-						fooObja.transform.localScale =  new Vector3 (fooObja.transform.localScale.x, fooObja.transform.localScale.y, fooObja.transform.localScale.z - 0.004f);
-						if (fooObja.transform.localScale.z <= 0) {
+						healthBar.transform.localScale =  new Vector3 (healthBar.transform.localScale.x, healthBar.transform.localScale.y, healthBar.transform.localScale.z - 0.004f);
+						if (healthBar.transform.localScale.z <= 0) {
 								collided.gameObject.GetComponent<EnemyAi>().enabled = false;
 								TheifDied = true;
 								AllPaths.mee.soundHolder1.GetComponent<AudioSource>().clip=AllPaths.mee.bighitting;
@@ -340,9 +340,9 @@ public void completefadin(){
 		// them back up. The two offsets have to stay equal, or the pickups drift a little further
 		// every round.
 		iTween.FadeUpdate (camfollow.BoosterGui.gameObject, iTween.Hash ("alpha", 0, "time", 5f));
-		foreach( GameObject fooObja in GameObject.FindGameObjectsWithTag("Boosterr")) 
+		foreach( GameObject booster in GameObject.FindGameObjectsWithTag("Boosterr")) 
 		{
-			fooObja.gameObject.transform.position = new Vector3(fooObja.gameObject.transform.position.x,fooObja.gameObject.transform.position.y + 30,fooObja.gameObject.transform.position.z);
+			booster.gameObject.transform.position = new Vector3(booster.gameObject.transform.position.x,booster.gameObject.transform.position.y + 30,booster.gameObject.transform.position.z);
 
 		}
 		boostereffect.SetActive (false);
@@ -363,13 +363,13 @@ public void completefadin(){
 		normalSpeed = 35;
 	}
 
-	IEnumerator BonusCoins(Collider aa){
+	IEnumerator BonusCoins(Collider other){
 		yield return new WaitForSeconds (0.3f);
-				float DistanceIs = Vector3.Distance (transform.position, aa.gameObject.transform.position);
+				float DistanceIs = Vector3.Distance (transform.position, other.gameObject.transform.position);
 				// The coroutine waits 0.3 s before measuring the distance, so the bonus depends on
 				// how far apart the cars are after the overtake, not at the moment of contact.
 				// Coins are excluded here because their score is added directly in OnTriggerEnter.
-				if (!BoosterIs && controls && DistanceIs <= 14 && aa.gameObject.tag != "Coinss") {
+				if (!BoosterIs && controls && DistanceIs <= 14 && other.gameObject.tag != "Coinss") {
 						BonusScore = 100;
 
 						if (DistanceIs <= 10)
@@ -386,20 +386,20 @@ public void completefadin(){
 						totalOverTakes++;
 						levelScore += BonusScore;
 						// The name of the popup object is built from the score, giving "a100" or
-						// "a250". A matching object has to exist in the scene, or aa100 is null
+						// "a250". A matching object has to exist in the scene, or bonusPopup is null
 						// and the next line throws.
-						aa100 = GameObject.Find ("a"+BonusScore);
+						bonusPopup = GameObject.Find ("a"+BonusScore);
 						print ("coming pointss"+BonusScore);
-						aa100.gameObject.guiTexture.pixelInset = new Rect(Screen.width/ 2 ,Screen.height / 200 ,Screen.width /10,Screen.height/20);
-						temppos = aa100.gameObject.guiTexture.pixelInset;
-						iTween.MoveTo (aa100.gameObject,iTween.Hash("y",0.5,"time",0.5,"delay",0,"onComplete","ShakeComplete","onCompleteTarget",gameObject));
+						bonusPopup.gameObject.guiTexture.pixelInset = new Rect(Screen.width/ 2 ,Screen.height / 200 ,Screen.width /10,Screen.height/20);
+						temppos = bonusPopup.gameObject.guiTexture.pixelInset;
+						iTween.MoveTo (bonusPopup.gameObject,iTween.Hash("y",0.5,"time",0.5,"delay",0,"onComplete","ShakeComplete","onCompleteTarget",gameObject));
 				}
 
 		yield return new WaitForSeconds(2);
 						// Runs even when no bonus was given. The same collider can become active
 						// again 2.3 s after entry, which undoes the coin's SetActive(false) in
 						// OnTriggerEnter.
-						aa.gameObject.SetActive (true);
+						other.gameObject.SetActive (true);
 	}
 
 
@@ -598,9 +598,9 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 			{
 				// Every frame adds velocity/10000, so the distance counter depends on the frame
 				// rate; at 20 units/s it increases by 0.002 per frame.
-				gg += 	rigidbody.velocity.x /10000;
+				distanceTravelled += 	rigidbody.velocity.x /10000;
 			}
-			LevelDistance = (float)Math.Round(gg,1);
+			LevelDistance = (float)Math.Round(distanceTravelled,1);
 			HeroSpeed =(float) Math.Round(rigidbody.velocity.x,0);
 			AllPaths.mee.sppedtext.text = "Cyviza "+HeroSpeed;
 			AllPaths.mee.oboxx2.fontSize=Screen.width/45;

@@ -24,33 +24,33 @@ public class steerworking : MonoBehaviour {
 
 	public static steerworking mee;
 	
-	public static int aa=1;
+	public static int wheelSide=1;
 	
 	
-	float directionOfcars;
+	float wheelXDivisor;
 	Vector2 touchPosition;
 	void Start()
 	{
 		mee=this;
 		wheelBeingHeld=false;
 		
-		// aa is -1 when handNum is not 0, which moves the wheel rectangle's x to the negative
+		// wheelSide is -1 when handNum is not 0, which moves the wheel rectangle's x to the negative
 		// side. On a 1000 px screen with handNum 0, x is 1000 / 1.5, about 667.
 		if(OptionGui_page.handNum==0)
 		{
-			directionOfcars=1.5f;
+			wheelXDivisor=1.5f;
 			
-			aa=1;
+			wheelSide=1;
 		}
 		else
 		{
-			directionOfcars=5f;
-			aa=-1;
+			wheelXDivisor=5f;
+			wheelSide=-1;
 		}
 		
 		// The rect is in GUI coordinates with y pointing down, but wheelCenter is in touch
 		// coordinates, so its y is flipped.
-		wheelPosition = new Rect(aa*Screen.width / directionOfcars, Screen.height/1.5f,Screen.width / 2f, Screen.width / 2f);
+		wheelPosition = new Rect(wheelSide*Screen.width / wheelXDivisor, Screen.height/1.5f,Screen.width / 2f, Screen.width / 2f);
         wheelCenter = new Vector2(wheelPosition.x + wheelPosition.width * 0.5f , Screen.height - wheelPosition.y - wheelPosition.height * 0.5f);
 		
 		

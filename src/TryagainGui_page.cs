@@ -126,12 +126,6 @@ public class TryagainGui_page : MonoBehaviour {
       TimeBonusText.fontSize = Screen.width / 35;
       TimeBonusText.pixelOffset = new Vector2(Screen.width / 1.8f, Screen.height / 5.6f);
 
-      float distanceScore = carControlls.mee.LevelDistance * 2.0f;
-      float overTakesScore = carControlls.mee.CloseOverTakes * 10.0f;
-      // distanceScore, overTakesScore and timeBonus are computed here but none of them feed the
-      // displayed text or the coin total below.
-      float timeBonus = 0.5f * (camfollow.displayMinutes * 60f + camfollow.displaySeconds);
-
       ScoreeText.text = "Criminals Caught : " + HighwayMenu.KilledTheifs;
       TotalDistanceText.text = "Total Distance : " + carControlls.mee.LevelDistance + " km";
 

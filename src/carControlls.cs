@@ -726,7 +726,7 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 			// Enemy speed goes up by 0.1 per frame and is capped at enemyCarSpeedArray[0], except
 			// during a boost.
 			if (enemyCarSpeedArray [0] < EnemyCarSpeed && !BoosterIs) {
-				EnemyCarSpeed = (int)enemyCarSpeedArray [0];
+				EnemyCarSpeed = enemyCarSpeedArray [0];
 			}
 						if(multitouch.TouchBoosterEnable)
 							{
@@ -761,7 +761,7 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 								{
 																speed = 5;
 
-									EnemyCarSpeed = (int)enemyCarSpeedArray[1];
+									EnemyCarSpeed = enemyCarSpeedArray[1];
 									rigidbody.AddForce(normalSpeed,2,0);
 								}
 								if(DccelWithDown)
@@ -783,7 +783,7 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 								{
 										speed = normalSpeed;
 
-									EnemyCarSpeed = (int)enemyCarSpeedArray[1];
+									EnemyCarSpeed = enemyCarSpeedArray[1];
 									rigidbody.AddForce(normalSpeed,2,0);
 								}
 							}
@@ -794,7 +794,7 @@ gameObject.transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion
 							EnemyCarSpeed-- ;
 							if(enemyCarSpeedArray[1] > EnemyCarSpeed)
 							{
-								EnemyCarSpeed = (int)enemyCarSpeedArray[1];
+								EnemyCarSpeed = enemyCarSpeedArray[1];
 							}
 					}
 				else {

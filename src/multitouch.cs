@@ -139,7 +139,7 @@ public class multitouch : MonoBehaviour
 		if (Input.GetKey(KeyCode.UpArrow))
 		{
 			
-			accelG=true;;
+			accelG=true;
 			TouchBoosterEnable=true;
 		}
 		if (Input.GetKey(KeyCode.DownArrow))
